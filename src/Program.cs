@@ -26,9 +26,7 @@ namespace TheSolution
                     var csvLines = File.ReadAllLines(input);
                     bool validFile = true;
 
-                    // The pattern is not anchored, so a line passes if it contains digits, a comma
-                    // and digits anywhere in it.
-                    Regex rx = new Regex(@"\d+\,\d+");
+                    Regex rx = new Regex(@"^\d+\,\d+$");
                     foreach(var line in csvLines)
                     {
                         if (!rx.Match(line).Success)
