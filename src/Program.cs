@@ -42,7 +42,7 @@ namespace TheSolution
                         //Create a Dictionary so the values can be easily manipulated 
                         var dictionary = csvLines.ToDictionary(s => Convert.ToInt32(s.Split(',')[0]), s => Convert.ToInt32(s.Split(',')[1]));
                         //Grab all scores by the Age, then select a list and match that age with the Total Counts, then Select by Age and Total Count and Select these into a new Tuple (Didnt need a select new, but wanted to simplify code)
-                        List<Tuple<int, int>> listOfTuples = dictionary.GroupBy(a => a.Value).Select(a => new { age = a.Key, Total = a.Count() }).AsEnumerable().Select(c => new Tuple<int, int>(c.age, c.Total)).ToList();
+                        List<Tuple<int, int>> listOfTuples = dictionary.GroupBy(a => a.Value).Select(a => new { age = a.Key, Total = a.Count() }).Select(c => new Tuple<int, int>(c.age, c.Total)).ToList();
                         foreach(Tuple<int,int> tup in listOfTuples)
                         {
                             Console.WriteLine(tup.Item1.ToString() + "," + tup.Item2.ToString());
